@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class PkBtnCustom : PkButton 
+{
+    public PkCustom custom;
+
+    public override void Down ()
+	{
+		base.Down ();
+	}
+
+	public override void Activate (bool shake)
+	{
+		base.Activate (true);
+	}
+}

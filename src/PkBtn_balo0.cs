@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class PkBtn_balo0 : PkButton {
+
+	public PkButtonGroup group;
+	
+	public override void Activate(bool shake=true)
+	{
+		base.Activate(shake);
+		group.Select(go);
+	}
+}

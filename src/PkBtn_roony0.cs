@@ -1,0 +1,10 @@
+public class PkBtn_roony0 : PkButton
+{
+    public PkButtonGroup group;
+
+    public override void Activate(bool shake = true)
+    {
+        base.Activate(shake);
+        group.Select(go);
+    }
+}

@@ -1,0 +1,19 @@
+/*
+ * Holds one friend-list row as four display strings: name, rank, score and nationality.
+ */
+using UnityEngine;
+
+public class PkFriendObject : MonoBehaviour {
+
+	public string name;
+	public string rank;
+	public string score;
+	public string nationality;
+
+	public PkFriendObject(string rank, string name, string score, string nationality) {
+		this.rank = rank;
+		this.name = name;
+		this.score = score;
+		this.nationality = nationality;
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class PkTextureLoader : MonoBehaviour {
+	
+	public string ios_path;
+	
+	
+}
