@@ -21,6 +21,7 @@ public class PkBindIc : MonoBehaviour {
 	}
 
 	void Init() {
+		PkData.service = new ServiceConnector(this, PkData.service_path);
 		PkData.service.ServiceCall_BindIc(
 			
 			(Dictionary<string,object> obj) => {

@@ -159,6 +159,7 @@ public class PkBtn_facebook_login : PkButton
         PkData.facebook_enable = 1;
         if (PkData.runCounter == 0)
         {
+            PkData.runCounter++;
             PkData.Save();
             Application.LoadLevelAsync("03Custom");
         }

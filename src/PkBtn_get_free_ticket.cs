@@ -115,7 +115,7 @@ public class PkBtn_get_free_ticket : PkButton
                log.Push(s + "o : " + o.ToString());
 
                Dictionary<string, object> dic = MiniJSON.Json.Deserialize(o.ToString()) as Dictionary<string, object>;
-               List<string> data_list = MiniJSON.Json.Deserialize(dic["Data"].ToString()) as List<string>;
+               List<object> data_list = MiniJSON.Json.Deserialize(dic["Data"].ToString()) as List<object>;
                for (int i = 0; i < data_list.Count; i++)
                {
                    log.Push(data_list[i]);
@@ -138,7 +138,7 @@ public class PkBtn_get_free_ticket : PkButton
                log.Push(s + "o : " + o.ToString());
 
                Dictionary<string, object> dic = MiniJSON.Json.Deserialize(o.ToString()) as Dictionary<string, object>;
-               List<string> data_list = MiniJSON.Json.Deserialize(dic["Data"].ToString()) as List<string>;
+               List<object> data_list = MiniJSON.Json.Deserialize(dic["Data"].ToString()) as List<object>;
                for (int i = 0; i < data_list.Count; i++)
                {
                    log.Push(data_list[i]);

@@ -13,6 +13,7 @@ public class PkBtn_play_as_guest : PkButton
         PkData.facebook_enable = 0;
         if (PkData.runCounter == 0)
         {
+            PkData.runCounter++;
             PkData.Save();
             Application.LoadLevelAsync("03Custom");
         }

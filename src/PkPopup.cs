@@ -22,7 +22,7 @@ public class PkPopup : PkObject {
 		iTween.ScaleTo(go, iTween.Hash(
 			"scale", Vector3.one, "time", 0.33f,
 			"easetype", iTween.EaseType.easeOutElastic,
-			"oncomplete", "PopUped",
+			"oncomplete", "PopUpped",
 			"ignoretimescale", true
 		));
 	}

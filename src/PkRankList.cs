@@ -15,6 +15,21 @@ public class PkRankList : MonoBehaviour {
 		
 	}
 	
+	protected ServiceConnector Ask(){
+		loader.SetActive (true);
+		return new ServiceConnector(this, PkData.service_path);
+	}
+	
+	protected void Answer( Dictionary<string, object> obj ){
+		loader.SetActive (false);
+		row_data = obj["data"] as List<object>;
+		StartCoroutine (GenerateRow (true));
+	}
+	
+	protected void Failed( ServiceConnector sc_, WWW www_ ){
+		loader.SetActive (false);
+	}
+	
 	public virtual void Show(){
 		for (int i=0;i<rank_list.Count;i++){
 			rank_list[i].SetActive (true);

@@ -19,6 +19,7 @@ public class PkSplash : PkHeader {
 
 	// Use this for initialization
 	void Start () {
+		Init();
 		StartCoroutine(StartUp());
 
 		// IAP

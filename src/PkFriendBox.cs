@@ -3,14 +3,14 @@
  */
 using UnityEngine;
 
-public class PkFriendObject : MonoBehaviour {
+public class PkFriendBox : MonoBehaviour {
 
 	public string name;
 	public string rank;
 	public string score;
 	public string nationality;
 
-	public PkFriendObject(string rank, string name, string score, string nationality) {
+	public PkFriendBox(string rank, string name, string score, string nationality) {
 		this.rank = rank;
 		this.name = name;
 		this.score = score;
