@@ -149,7 +149,7 @@ public static partial class PkStart {
 	// "Messy": four heads, a body whose materials are [shirt 0, skin, nation shirt].
 	static PkSkinHead Messy (Transform parent) {
 		PkSkinHead m = Add<PkSkinHead>("Messy", parent, 0, -2.4f);
-		m.head = heads.Select(h => Pic("head_" + h, m.transform, null, 0, 0.5f, false).transform).ToArray();
+		m.head = heads.Select(h => Pic("head_" + h, m.transform, "heads/" + h, 0, 0.5f, false).transform).ToArray();
 		m.body = Rend(m.gameObject, 3);
 		m.skin = heads.Select(h => Resources.Load<Texture2D>("skins/" + h)).ToArray();
 		return m;
@@ -292,7 +292,7 @@ public static partial class PkStart {
 		keeper.shirt_selector = shirts;
 		keeper.shirt = Rend(keeper.gameObject, 2);
 		PkSkinHeadKeeper kh = keeper.gameObject.AddComponent<PkSkinHeadKeeper>();
-		kh.head = heads.Select(h => Pic("keeper_" + h, keeper.transform, null, 0, 0.5f, false).transform).ToArray();
+		kh.head = heads.Select(h => Pic("keeper_" + h, keeper.transform, "heads/" + h, 0, 0.5f, false).transform).ToArray();
 		kh.body = keeper.shirt;
 		kh.skin = heads.Select(h => Resources.Load<Texture2D>("skins/" + h)).ToArray();
 		kh.play = play;
@@ -404,12 +404,14 @@ public static partial class PkStart {
 		cc.lists = lists;
 		cc.stickerContainer = Go("stickers", pt);
 		cc.rotateScaleButton = Btn<PkStickerRotateScaleButton>(pt);
-		Rend(cc.rotateScaleButton.gameObject, 1, "ui/rotate");
-		panel.SetActive(false);
-		PkBtn_SetFrame sf = Btn<PkBtn_SetFrame>(pt);
+		cc.rotateScaleButton.transform.localScale = Vector3.one * 0.4f;
+		lists[1].isFrame = true;
+		PkBtn_SetFrame sf = Btn<PkBtn_SetFrame>(lists[1].transform);
 		sf.decor = decor;
 		sf.frame = frame;
 		sf.frame_name = "gold";
+		Rend(cc.rotateScaleButton.gameObject, 1, "ui/rotate");
+		panel.SetActive(false);
 		PkBtn_rotate90 rot = Btn<PkBtn_rotate90>(pt);
 		rot.pic = profile.testPlane;
 		rot.decor = decor;

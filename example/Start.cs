@@ -68,7 +68,11 @@ public static partial class PkStart {
 			PkChar pc = c.GetComponent<PkChar>();
 			GameObject on = pc.alpha.Concat(pc.num).FirstOrDefault(k => k.activeSelf);
 			return on ? on.name : " ";
-		})) + (t.color == PkText.PkFontColor.yellow ? " (yellow)" : "");
+		}));
+	}
+
+	static string Yellow (PkText t) {
+		return t.color == PkText.PkFontColor.yellow ? " (yellow)" : "";
 	}
 
 	static bool InRow (Transform t) {
@@ -86,12 +90,12 @@ public static partial class PkStart {
 			PkRankBox row = g.GetComponent<PkRankBox>();
 			if (row)
 				sb.Append("row: " + Spell(row.txt_rank) + " | " + Spell(row.txt_name) + " | " + Spell(row.txt_score) + " | " +
-					row.flag.flags.Where(f => f.activeSelf).Select(f => f.name).FirstOrDefault() + "\n");
+					row.flag.flags.Where(f => f.activeSelf).Select(f => f.name).FirstOrDefault() + Yellow(row.txt_name) + "\n");
 			if (InRow(g.transform))
 				continue;
 			PkText t = g.GetComponent<PkText>();
 			if (t)
-				sb.Append("text " + g.name + ": " + Spell(t) + "\n");
+				sb.Append("text " + g.name + ": " + Spell(t) + Yellow(t) + "\n");
 			Renderer r = g.GetComponent<Renderer>();
 			if (r && r.enabled && r.materials.Any(m => m.mainTexture))
 				sb.Append("texture " + g.name + ": " + string.Join(", ", r.materials.Select(m => m.mainTexture ? m.mainTexture.name : "-")) + "\n");

@@ -15,6 +15,7 @@ public class PkTarget : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		StartCoroutine(Diminov());
 	}
 
 	IEnumerator Diminov() {
