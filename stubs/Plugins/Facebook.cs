@@ -27,7 +27,7 @@ namespace Prime31 {
 namespace P31RestKit {
 	// what a graph request answers: ToString() gives {"Data": the JSON text of the result}
 	public class GraphResult {
-		public string Data;
+		public string Data { get; }
 		static JsonSerializerOptions opt = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
 		public override string ToString () { return JsonSerializer.Serialize(this, opt); }
 		public GraphResult (object data) { Data = JsonSerializer.Serialize(data, opt); }
@@ -137,7 +137,7 @@ public class Facebook {
 		int n = 1;
 		while (File.Exists(Post(n))) n++;
 		File.WriteAllBytes(Post(n), image);
-		Debug.Log("Facebook.postImage " + Post(n) + " " + message);
+		Debug.Log("Facebook.postImage saved " + Post(n));
 		completion(null, Post(n));
 	}
 
