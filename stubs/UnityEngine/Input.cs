@@ -70,7 +70,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public enum TouchScreenKeyboardType { Default, ASCIICapable, NumbersAndPunctuation, URL, NumberPad, PhonePad, NamePhonePad, EmailAddress }
+	public enum TouchScreenKeyboardType { Default, NumberPad }
 	// The host types into Host.Keyboard (text) and closes it (active = false).
 	public class TouchScreenKeyboard {
 		public string text;

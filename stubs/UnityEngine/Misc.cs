@@ -33,5 +33,5 @@ namespace UnityEngine {
 		public static string operatingSystem => "Android OS 4.4.2 / API-19";
 	}
 
-	public enum SystemLanguage { Chinese, Dutch, English, French, German, Indonesian, Italian, Japanese, Korean, Portuguese, Russian, Spanish, Thai, Unknown }
+	public enum SystemLanguage { English }
 }

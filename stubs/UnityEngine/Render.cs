@@ -6,7 +6,7 @@ using System.IO;
 using System.IO.Compression;
 
 namespace UnityEngine {
-	public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+	public enum TextureFormat { RGB24 = 3, RGBA32 = 4 }
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 
 	public class Material : Object {
@@ -37,9 +37,6 @@ namespace UnityEngine {
 		Color32[] px; TextureFormat f;
 		public Texture2D(int w, int h) : this(w, h, TextureFormat.RGBA32, true) { }
 		public Texture2D(int w, int h, TextureFormat format, bool mipmap) { width = w; height = h; f = format; px = new Color32[w * h]; }
-		public Color32[] GetPixels32() => (Color32[])px.Clone();
-		public void SetPixels32(Color32[] c) => c.CopyTo(px, 0);
-		public void Apply() { }
 		public void ReadPixels(Rect r, int dx, int dy) {
 			for (int y = 0; y < (int)r.height; y++) for (int x = 0; x < (int)r.width; x++) {
 				int tx = dx + x, ty = dy + y;
@@ -128,7 +125,6 @@ namespace UnityEngine {
 		public bool Play(string n) { playing = n; return true; }
 		public void CrossFade(string n, float fade = 0.3f, PlayMode mode = PlayMode.StopSameLayer) => playing = n;
 		public void Stop() => playing = null;
-		public bool IsPlaying(string n) => playing == n;
 		internal override Object Dup() {
 			var a = (Animation)base.Dup(); a.s = new Dictionary<string, AnimationState>();
 			foreach (var kv in s) a.s[kv.Key] = new AnimationState { name = kv.Key, speed = kv.Value.speed };

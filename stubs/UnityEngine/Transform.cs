@@ -22,8 +22,6 @@ namespace UnityEngine {
 			}
 		}
 		static float D(float a, float b) => b == 0 ? a : a / b;
-		public int childCount => kids.Count;
-		public Transform GetChild(int i) => kids[i];
 
 		public Vector3 localPosition { get => lp; set => lp = value; }
 		public Quaternion localRotation { get => lr; set => lr = value; }
