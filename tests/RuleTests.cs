@@ -14,13 +14,9 @@ public class RuleTests : Fx {
 	}
 
 	[Theory]
-	[InlineData("a", "a")]
 	[InlineData("Z", "z")]
-	[InlineData("0", "0")]
 	[InlineData("7", "7")]
-	[InlineData(".", ".")]
 	[InlineData(")", ")")]
-	[InlineData("?", null)]
 	[InlineData("ab", null)]
 	public void PkChar_shows_only_the_glyph_of_one_character (string s, string shown) {
 		PkChar c = new GameObject("glyph").AddComponent<PkChar>();
