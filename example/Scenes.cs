@@ -49,6 +49,11 @@ public static partial class PkStart {
 		return b;
 	}
 
+	// Buttons of different classes that share a field of the same name.
+	static void Set (PkButton b, string field, object value) {
+		b.GetType().GetField(field).SetValue(b, value);
+	}
+
 	static Renderer Rend (GameObject g, int mats = 1, string tex = null) {
 		MeshRenderer r = g.AddComponent<MeshRenderer>();
 		r.materials = Enumerable.Range(0, mats).Select(i => new Material()).ToArray();
@@ -358,22 +363,16 @@ public static partial class PkStart {
 		custom.avatar = avatar;
 
 		// Guide: where the picture comes from.
-		PkBtn_iosAvatar ios = Btn<PkBtn_iosAvatar>(guide.transform);
-		ios.custom = custom;
-		ios.profile = profile;
-		PkBtnCaptureFromCamera take = Btn<PkBtnCaptureFromCamera>(guide.transform);
-		take.custom = custom;
-		take.profile = profile;
-		PkLoadPicFromAlbum album = Btn<PkLoadPicFromAlbum>(guide.transform);
-		album.custom = custom;
-		album.profile = profile;
-		PkBtn_BtnBackToAvatar back = Btn<PkBtn_BtnBackToAvatar>(guide.transform);
-		back.custom = custom;
-		back.profile = profile;
-		guide.iosButton = ios.gameObject;
-		guide.androidTakePic = take.gameObject;
-		guide.androidLoad = album.gameObject;
-		guide.backBtn = back.gameObject;
+		PkButton[] pics = { Btn<PkBtn_iosAvatar>(guide.transform), Btn<PkBtnCaptureFromCamera>(guide.transform),
+			Btn<PkLoadPicFromAlbum>(guide.transform), Btn<PkBtn_BtnBackToAvatar>(guide.transform) };
+		foreach (PkButton b in pics) {
+			Set(b, "custom", custom);
+			Set(b, "profile", profile);
+		}
+		guide.iosButton = pics[0].gameObject;
+		guide.androidTakePic = pics[1].gameObject;
+		guide.androidLoad = pics[2].gameObject;
+		GameObject back = guide.backBtn = pics[3].gameObject;
 
 		// Profile: the photo, its stickers and frame.
 		Transform pt = profile.transform;
@@ -447,13 +446,13 @@ public static partial class PkStart {
 		PkButton[] on = { Btn<PkBtn_messi0>(at), Btn<PkBtn_roony0>(at), Btn<PkBtn_ronald0>(at), Btn<PkBtn_balo0>(at) };
 		PkButton[] off = { Btn<PkBtn_messi1>(at), Btn<PkBtn_roony1>(at), Btn<PkBtn_ronald1>(at), Btn<PkBtn_balo1>(at) };
 		foreach (PkButton b in on.Concat(off))
-			b.GetType().GetField("group").SetValue(b, hg);
+			Set(b, "group", hg);
 		hg.activeGroup = on.Select(b => b.gameObject).ToArray();
 		hg.deactiveGroup = off.Select(b => b.gameObject).ToArray();
 		Add<PkCharButtonGroup>("PkCharButtonGroup", at).group = hg;
 		PkBtn_BtnEditPic ep = Btn<PkBtn_BtnEditPic>(at);
 		ep.custom = custom;
-		ep.btn_back_to_avatar = back.gameObject;
+		ep.btn_back_to_avatar = back;
 		Btn<PkBtn_BtnHome>(at);
 		Btn<PkBtn_BtnPlay>(at);
 		Btn<PkBtn_next>(at);
