@@ -87,10 +87,10 @@ public class PkPlay : PkHeader {
 			SetState(State.Playing);
 			fader.Reset();
 		} else {
-			popResult.PopUp();
 			if (PelnetiaCrypto.DecryptAsInt(PkData.score) > PelnetiaCrypto.DecryptAsInt(PkData.myHighscore))
 				PkData.myHighscore = PkData.score;
 			PkData.Save();
+			popResult.PopUp();
 		}
 	}
 }

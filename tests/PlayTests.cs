@@ -120,7 +120,7 @@ public class PlayTests : Fx {
 		Host.RunSeconds(0.4f);
 		Assert.Equal((true, false, "3", "2"), (Obj("new_record").activeSelf, Obj("highscore").activeSelf, Spell("txt_score"), Spell("txt_goals")));
 		Assert.Equal((3, Vector3.one), (Int(PlayerPrefs.GetString("myHighscore")), play.popResult.transform.localScale));
-		Assert.Single((List<object>)Ask((sc, ok) => sc.ServiceCall_RankingWorld(ok, null, "x"))["data"]);
+		Assert.Equal(3L, ((Row)((List<object>)Ask((sc, ok) => sc.ServiceCall_RankingWorld(ok, null, "x"))["data"]).Single())["score"]);
 	}
 
 	[Fact]
