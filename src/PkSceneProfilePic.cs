@@ -102,7 +102,7 @@ public class PkSceneProfilePic : PkScene {
 			EtceteraAndroid.scaleImageAtPath( imagePath, 512 / imageDimensions.x );
 		}
 
-		float old_scale = testPlane.transform.localScale.x;
+		float old_scale = testPlane.transform.localScale.y;
 
 		// Dividing by the shorter side makes that side 1. A 1024 x 768 image gives (1.333, 1), so
 		// the plane's X becomes 1.333 times its Z, while Y keeps the old scale.
