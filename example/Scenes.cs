@@ -432,6 +432,8 @@ public static partial class PkStart {
 		en.avatar = avatar;
 		en.txt = Text("name", at);
 		en.txtName = Text("shirt_name", messy.transform, -0.4f, 0.2f);
+		en.txt.gameObject.AddComponent<PkTextName>();
+		en.txtName.gameObject.AddComponent<PkTextName>();
 		PkBtn_BtnEditNum enu = Btn<PkBtn_BtnEditNum>(at);
 		enu.avatar = avatar;
 		enu.txt = Text("num", at);
