@@ -86,6 +86,9 @@ public class SceneTests : Fx {
 		Vector3 s = p.testPlane.transform.localScale;
 		Assert.Equal((1.33f, 1f), (R(s.x / s.z), R(s.y / s.z)));
 		Assert.Equal(pic, p.testPlane.renderer.material.mainTexture.name);
+		Tap("PkBtnBackToGuide");
+		Tap("PkLoadPicFromAlbum");
+		Assert.Equal(s, p.testPlane.transform.localScale);
 	}
 
 	[Fact]
@@ -162,6 +165,8 @@ public class SceneTests : Fx {
 		Assert.Equal((true, true), (Obj("guide").activeSelf, Obj("PkBtn_BtnBackToAvatar").activeSelf));
 		Tap("PkBtn_BtnBackToAvatar");
 		Assert.Equal((true, false), (Obj("avatar").activeSelf, Obj("guide").activeSelf));
+		Load("03Custom");
+		Assert.Equal(("zed", "zed"), (Spell("name"), Spell("shirt_name")));
 	}
 
 	[Theory]
