@@ -20,7 +20,6 @@ public class ServerTests : Fx {
 
 	[Fact]
 	public void An_unreachable_service_fails () {
-		PkData.service_path = "http://127.0.0.1:1/pk_project/";
 		WWW failed = null;
 		bool parsed = false;
 		new ServiceConnector(new GameObject("svc").AddComponent<LogGuy>(), PkData.service_path).ServiceCall_BindIc(d => parsed = true, (sc, w) => failed = w, "d1");
