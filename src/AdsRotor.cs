@@ -30,7 +30,7 @@ public class AdsRotor : MonoBehaviour {
 			}
 			
 			sel++;
-			sel %= blade.Length;
+			sel %= angle.Length;
 			
 			yield return new WaitForSeconds(3f);
 		}

@@ -18,6 +18,8 @@ public class PkBtn_BtnHome : PkButton
         PkData.Save();
 
         ServiceConnector sc = new ServiceConnector(this, PkData.service_path);
+        int num;
+        int.TryParse(PkData.num, out num);
 
         if (Application.internetReachability != NetworkReachability.NotReachable)
         {
@@ -29,12 +31,13 @@ public class PkBtn_BtnHome : PkButton
             },
             (ServiceConnector sc_, WWW www_) =>
             {
+                header.GoTo(PkHeader.Scene.Main);
             },
             SystemInfo.operatingSystem,
             SystemInfo.deviceUniqueIdentifier,
             Application.systemLanguage.ToString(),
             PkData.nation,
-            System.Convert.ToInt32(PkData.num),
+            num,
             PkData.name,
             PelnetiaCrypto.DecryptAsInt(PkData.ticket),
             PelnetiaCrypto.DecryptAsInt(PkData.goal),

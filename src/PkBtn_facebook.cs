@@ -81,6 +81,7 @@ public class PkBtn_facebook : PkButton
         cap_tex.ReadPixels(new Rect(0, 0, x, y), 0, 0);
         RenderTexture.active = null;
         byte[] bb = cap_tex.EncodeToPNG ();
+        Destroy(cap_tex);
 
         return bb;
     }

@@ -122,6 +122,11 @@ public class PkBtn_facebook_login : PkButton
     void HandleGetMe(string error, FacebookMeResult fmr)
     {
         log.Push("error : " + error);
+        if (error != null)
+        {
+            loading.SetActive(false);
+            return;
+        }
         log.Push("fmr : " + fmr.id);
 
         PkData.fmr = fmr;
@@ -134,7 +139,7 @@ public class PkBtn_facebook_login : PkButton
             },
             (ServiceConnector sc_, WWW www_) =>
             {
-                HandleGetMe(error, fmr);
+                loading.SetActive(false);
             },
             SystemInfo.deviceUniqueIdentifier,
             fmr.id
@@ -144,6 +149,11 @@ public class PkBtn_facebook_login : PkButton
 
     void HandleGetFriends(string error, FacebookFriendsResult ffr)
     {
+        if (error != null)
+        {
+            loading.SetActive(false);
+            return;
+        }
         PkData.ffr = ffr;
 
         FacebookFriend friend = new FacebookFriend();

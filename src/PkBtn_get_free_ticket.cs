@@ -157,7 +157,7 @@ public class PkBtn_get_free_ticket : PkButton
     void OpenWebPage()
     {
         Application.OpenURL(PkData.obvanex_aos_link);
-        CheckLike();
+        StartCoroutine(CheckLike());
         PlayerPrefs.SetInt("fanpage_liked", 1);
         PlayerPrefs.Save();
         fanpage_liked = true;

@@ -114,6 +114,10 @@ public class PkBtn_login : PkButton {
 	
 	void HandleGetMe( string error, FacebookMeResult fmr )	
 	{
+		if (error != null)
+		{
+			return;
+		}
 		log.Push( "id : " + fmr.id );
 		log.Push( "username : " + fmr.username );
 
@@ -128,7 +132,7 @@ public class PkBtn_login : PkButton {
 			},
 			delegate (ServiceConnector sc_, WWW www_)
 			{
-				HandleGetMe(error, fmr);
+				loading.SetActive(false);
 			},
 			SystemInfo.deviceUniqueIdentifier,
 			fmr.id
@@ -137,6 +141,10 @@ public class PkBtn_login : PkButton {
 	
 	void HandleGetFriends( string error, FacebookFriendsResult ffr )	
 	{
+		if (error != null)
+		{
+			return;
+		}
 		PkData.ffr = ffr;
 		FacebookFriend me = new FacebookFriend();
 		me.id = PkData.fmr.id;

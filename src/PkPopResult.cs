@@ -27,6 +27,8 @@ public class PkPopResult : PkPopup {
 		txt[2].SetString(PelnetiaCrypto.Decrypt(PkData.goal));
 		
 		ServiceConnector sc = new ServiceConnector(this,PkData.service_path);
+		int num;
+		int.TryParse(PkData.num, out num);
 		
 		if(Application.internetReachability != NetworkReachability.NotReachable){
 			sc.ServiceCall_Sync((obj) => {},
@@ -35,7 +37,7 @@ public class PkPopResult : PkPopup {
 								SystemInfo.deviceUniqueIdentifier,
 								PelnetiaCarrierChecker.GetCountry(),
 								PkData.nation,
-								System.Convert.ToInt32( PkData.num ),
+								num,
 								PkData.name,
 								PelnetiaCrypto.DecryptAsInt(PkData.ticket),
 								PelnetiaCrypto.DecryptAsInt(PkData.goal),

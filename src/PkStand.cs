@@ -63,7 +63,7 @@ public class PkStand : MonoBehaviour
 
 	public void Harlem(float time)
 	{
-		swapTime = 2f;
+		swapTime = time;
 	}
 
 	public void Select(GameObject sel)

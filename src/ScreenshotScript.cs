@@ -31,10 +31,13 @@ public class ScreenshotScript : MonoBehaviour
 		Texture2D texture1 = new Texture2D (w, h, TextureFormat.RGB24, false);
 		camera1.Render ();
 		texture0.ReadPixels (new Rect (0, 0, w, h), 0, 0);
+		camera1.targetTexture = null;
 		RenderTexture.active = null;
 
         Destroy(rt);
 		byte[] bytes = texture0.EncodeToPNG ();
+		Destroy(texture0);
+		Destroy(texture1);
 		
         string filename = ScreenShotName(w, h);
         System.IO.File.WriteAllBytes(filename, bytes);

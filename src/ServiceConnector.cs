@@ -47,9 +47,10 @@ public class ServiceConnector
 				requester.onRequested(this, requester.www);
 			}
 			
+			requestQueue.Dequeue();
 			if (requestQueue.Count > 0)
 			{
-				StartRequest(requestQueue.Dequeue());
+				StartRequest(requestQueue.Peek());
 			}
 		}
 	}
@@ -74,7 +75,7 @@ public class ServiceConnector
 			{
 				getData += "&";
 			}
-			getData += entry.Key + "=" + entry.Value;
+			getData += entry.Key + "=" + WWW.EscapeURL(entry.Value);
 			n++;
 		}
 		
@@ -94,7 +95,7 @@ public class ServiceConnector
 		requestQueue.Enqueue(requester);
 		if (q == 0)
 		{
-			StartRequest(requestQueue.Dequeue());
+			StartRequest(requester);
 		}
 		
 		return requester;
@@ -124,7 +125,7 @@ public class ServiceConnector
 		requestQueue.Enqueue(requester);
 		if (q == 0)
 		{
-			StartRequest(requestQueue.Dequeue());
+			StartRequest(requester);
 		}
 		
 		return requester;

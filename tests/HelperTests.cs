@@ -68,7 +68,7 @@ public class HelperTests : Fx {
 		Host.AddScene("time", () => {
 			AdsRotor r = On<AdsRotor>("ads");
 			r.blade = new[] { new GameObject("b0"), new GameObject("b1") };
-			r.angle = new[] { 30, 60 };
+			r.angle = new[] { 30, 60, 90 };
 			On<Animation>("anim").gameObject.AddComponent<AnimSpeed>();
 			On<FPS>("fps");
 			On<Heartbeat>("heart");
@@ -111,6 +111,8 @@ public class HelperTests : Fx {
 		Assert.Equal((false, Vector3.one), ((bool)heart.GetComponent<iTween>(), heart.localScale));
 		Host.RunSeconds(3);
 		Assert.Equal((60f, 60f), (R(ads.rot), R(ads.blade[1].transform.eulerAngles.x)));
+		Host.RunSeconds(3);
+		Assert.Equal((90f, 90f), (R(ads.rot), R(ads.blade[1].transform.eulerAngles.x)));
 	}
 
 	[Fact]
@@ -121,7 +123,9 @@ public class HelperTests : Fx {
 			s.camera1 = On<Camera>("c1");
 		});
 		Load("shot");
-		string file = Get<ScreenshotScript>().Take();
+		ScreenshotScript shot = Get<ScreenshotScript>();
+		string file = shot.Take();
+		Assert.Null(shot.camera1.targetTexture);
 		Assert.Equal((Data, Data), (Path.GetDirectoryName(file), Path.GetDirectoryName(PkUtils.ScreenShotName())));
 		Assert.Equal(new[] { 480, 800 }, Png(file));
 		Assert.True(Logged("Took screenshot to: " + file));

@@ -116,6 +116,7 @@ public class PlayTests : Fx {
 		Shot();
 		Shot();
 		Wide();
+		PkData.num = "";
 		Tap("PkBtn_exit_button");
 		Host.RunSeconds(0.4f);
 		Assert.Equal((true, false, "3", "2"), (Obj("new_record").activeSelf, Obj("highscore").activeSelf, Spell("txt_score"), Spell("txt_goals")));

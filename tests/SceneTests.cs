@@ -61,6 +61,18 @@ public class SceneTests : Fx {
 	}
 
 	[Fact]
+	public void Facebook_sign_in_stops_when_the_service_login_fails () {
+		Account();
+		Load("00Splash", 2);
+		Tap("PkBtn_facebook_login");
+		Assert.True(Until(() => !Shown(Get<PkLoading>()), 30));
+		Load("01Main");
+		Tap("PkBtn_login");
+		Host.Run(30);
+		Assert.Equal((1, 0), (Host.Logs.Count(l => l.Contains("id : 100")), PkData.facebook_enable));
+	}
+
+	[Fact]
 	public void Job04_promo_code_from_the_service_is_stored_saved_and_shown () {
 		Serve();
 		PkData.maxGoal = Enc(15);
@@ -180,11 +192,20 @@ public class SceneTests : Fx {
 		PkData.tutorial = 1;
 		Load("03Custom");
 		PkData.name = "Zed";
+		PkData.num = "";
 		Tap(button);
 		Assert.Equal(scene, Host.Scene);
 		Assert.Equal(button != "PkBtn_next", PlayerPrefs.GetString("name") == "Zed");
 		Row world = Ask((sc, ok) => sc.ServiceCall_RankingWorld(ok, null, "x"));
 		Assert.Equal(button == "PkBtn_BtnHome" && network == null, ((List<object>)world["data"]).Count == 1);
+	}
+
+	[Fact]
+	public void Home_goes_on_to_main_when_the_sync_fails () {
+		PkData.tutorial = 1;
+		Load("03Custom");
+		Tap("PkBtn_BtnHome");
+		Assert.True(Until(() => Host.Scene == "01Main", 30));
 	}
 
 	[Fact]

@@ -18,6 +18,7 @@ namespace UnityEngine {
 		public string url { get; }
 		public WWW(string url) : this(url, null) { }
 		public WWW(string url, WWWForm form) { this.url = url; t = Go(form); }
+		public static string EscapeURL(string s) => Uri.EscapeDataString(s);
 		async Task Go(WWWForm form) {
 			try {
 				var r = form == null ? await http.GetAsync(url) : await http.PostAsync(url, new FormUrlEncodedContent(form.f));
