@@ -1,6 +1,6 @@
 /*
  * Places six goal targets from goalWidth and goalHeight and re-applies them each frame while
- * Diminov runs; the component also runs in the editor.
+ * PlaceTargets runs; the component also runs in the editor.
  */
 using UnityEngine;
 using System.Collections;
@@ -15,10 +15,10 @@ public class PkTarget : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		StartCoroutine(Diminov());
+		StartCoroutine(PlaceTargets());
 	}
 
-	IEnumerator Diminov() {
+	IEnumerator PlaceTargets() {
 		while (true) {
 			// The bottom row sits at height 0 and the top row at goalHeight, each at x =
 			// -goalWidth/2, 0 and +goalWidth/2. A goalWidth of 6 gives -3, 0 and 3.
