@@ -66,7 +66,7 @@ public class PkPlay : PkHeader {
 			PkData.score = PelnetiaCrypto.Encrypt(PelnetiaCrypto.DecryptAsInt(PkData.score) + combo);
 			if (combo > PelnetiaCrypto.DecryptAsInt(PkData.maxGoal))
 				PkData.maxGoal = PelnetiaCrypto.Encrypt(combo);
-			stand.Harlem(2f);
+			stand.Cheer(2f);
 			fader.Reset();
 		} else {
 			combo = 0;

@@ -61,7 +61,7 @@ public class PkStand : MonoBehaviour
 		}
 	}
 
-	public void Harlem(float time)
+	public void Cheer(float time)
 	{
 		swapTime = time;
 	}
