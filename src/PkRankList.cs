@@ -49,7 +49,7 @@ public class PkRankList : MonoBehaviour {
 		for (int i=0; i<row_data.Count; i++){
 			Dictionary< string, object > data = row_data[i] as Dictionary<string, object>;
 			string name = data["name"].ToString();
-			GameObject g = (GameObject)PathologicalGames.PoolManager.Pools["rank_pool"].Spawn (rank_box.transform).gameObject;
+			GameObject g = PathologicalGames.PoolManager.Pools["rank_pool"].Spawn (rank_box.transform).gameObject;
 			g.transform.parent = (transform);
 			g.transform.rotation = Quaternion.Euler ( new Vector3(90f, 180f, 0f));
 			g.transform.position = transform.position + Vector3.down * height * i;

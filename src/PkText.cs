@@ -71,10 +71,10 @@ public class PkText : MonoBehaviour {
 			for ( int i=0; i<limitLength; i++ ) {
 				switch ( color ) {
 				case PkFontColor.white:
-					g = (GameObject)PoolManager.Pools["textMom"].Spawn (txtPref.transform).gameObject;
+					g = PoolManager.Pools["textMom"].Spawn (txtPref.transform).gameObject;
 					break;
 				case PkFontColor.yellow:
-					g = (GameObject)PoolManager.Pools["textMom"].Spawn ( "fontYellow" ).gameObject;
+					g = PoolManager.Pools["textMom"].Spawn ( "fontYellow" ).gameObject;
 					break;
 				}
 				g.transform.rotation = txtPref.transform.rotation;

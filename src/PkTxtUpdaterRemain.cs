@@ -5,7 +5,7 @@ public class PkTxtUpdaterRemain : MonoBehaviour {
 	PkText txt;
 	
 	void Start () {
-		txt = (PkText)GetComponent<PkText>();
+		txt = GetComponent<PkText>();
 		if(txt)	StartCoroutine(CoUpdate());
 	}
 	

@@ -51,7 +51,7 @@ IEnumerator Spawner()
 	while (true)
 	{
 		// The return value of Spawn is the isntance's AudioSource component
-		AudioSource instance = pool.Spawn(prefab, transform.position, transform.rotation) as AudioSource;  
+		AudioSource instance = pool.Spawn(prefab, transform.position, transform.rotation);  
 		// The float form of Random.Range gives a pitch from 0.7 to 1.4, so sounds play somewhat
 		// lower or higher than normal.
 		instance.pitch = Random.Range(0.7f, 1.4f);
