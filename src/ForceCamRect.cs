@@ -7,7 +7,6 @@ using UnityEngine;
 public class ForceCamRect : MonoBehaviour {
 	void Start () {
 		PkData.aspectRatio = (float) Screen.height/ (float) Screen.width;
-		Rect rr = new Rect(0,0,PkData.aspectRatio,1f);
-		camera.rect = rr;
+		camera.rect = new Rect(0,0,PkData.aspectRatio,1f);
 	}
 }

@@ -79,14 +79,12 @@ public class ServiceConnector
 			n++;
 		}
 		
-		WWW www = null;
-		
 		if (PkData.debug)
 		{
 			Debug.Log("GET " + url);
 		}
 		
-		www = new WWW(url + getData);
+		WWW www = new WWW(url + getData);
 		
 		ServiceRequester requester = new ServiceRequester();
 		requester.www = www;
@@ -109,14 +107,12 @@ public class ServiceConnector
 			form.AddField(entry.Key, entry.Value);
 		}
 		
-		WWW www = null;
-		
 		if (PkData.debug)
 		{
 			Debug.Log("POST " + url);
 		}
 		
-		www = new WWW(url, form);
+		WWW www = new WWW(url, form);
 		
 		ServiceRequester requester = new ServiceRequester();
 		requester.www = www;
@@ -267,9 +263,7 @@ public class ServiceConnector
 	{
 		string origin_key = SECRET_KEY + device_id + target;
 		
-		string result = MD5Hash(origin_key);
-		
-		return result;
+		return MD5Hash(origin_key);
 	}
 	
 	public static string MD5Hash(string text)
