@@ -84,7 +84,7 @@ public class PkStickerRotateScaleButton : PkButton {
                 Vector2 vSize = sticker.meshSize;
                 Vector2 v = new Vector2(stickerMesh.bounds.center.x, stickerMesh.bounds.center.y);
                 float iDistance = Vector2.Distance(v + vSize / 2, v);
-                float iAngle = ((sticker.transform.localEulerAngles.y - 45) * Mathf.PI) / 180;
+                float iAngle = (sticker.transform.localEulerAngles.y - 45) * Mathf.Deg2Rad;
                 Vector3 vOffset = new Vector3(iDistance * Mathf.Cos(iAngle), -iDistance * Mathf.Sin(iAngle), 0);
                 transform.position = sticker.transform.position + Vector3.back + vOffset;
             }
