@@ -1,9 +1,9 @@
-// Jobs 20-22: bitmap text in 01Main, and the scene helpers and samples put on objects as a scene would.
+// Bitmap text in 01Main, and the scene helpers and samples put on objects as a scene would.
 using PathologicalGames;
 
 public class HelperTests : Fx {
 	[Fact]
-	public void Job20_bitmap_text_spells_with_pooled_glyphs_in_colour_and_alignment () {
+	public void Bitmap_text_spells_with_pooled_glyphs_in_colour_and_alignment () {
 		Load("01Main");
 		Assert.Equal("rankings", Spell("PreText"));
 		PkText t = Obj("PreText").GetComponent<PkText>();
@@ -24,7 +24,7 @@ public class HelperTests : Fx {
 	}
 
 	[Fact]
-	public void Job21_placing_helpers_set_scale_position_aim_colour_texture_and_view () {
+	public void Placing_helpers_set_scale_position_aim_colour_texture_and_view () {
 		Host.AddScene("place", () => {
 			Camera cam = On<Camera>("cam");
 			cam.tag = "MainCamera";
@@ -64,7 +64,7 @@ public class HelperTests : Fx {
 	}
 
 	[Fact]
-	public void Job21_timed_helpers_turn_shake_flip_and_swing () {
+	public void Timed_helpers_turn_shake_flip_and_swing () {
 		Host.AddScene("time", () => {
 			AdsRotor r = On<AdsRotor>("ads");
 			r.blade = new[] { new GameObject("b0"), new GameObject("b1") };
@@ -116,7 +116,7 @@ public class HelperTests : Fx {
 	}
 
 	[Fact]
-	public void Job21_screenshot_and_picture_utils_write_and_read_pngs () {
+	public void Screenshot_and_picture_utils_write_and_read_pngs () {
 		Host.AddScene("shot", () => {
 			ScreenshotScript s = On<ScreenshotScript>("shot");
 			s.camera0 = On<Camera>("c0");
@@ -135,7 +135,7 @@ public class HelperTests : Fx {
 	}
 
 	[Fact]
-	public void Job22_pool_and_itween_samples_spawn_log_and_label () {
+	public void Pool_and_itween_samples_spawn_log_and_label () {
 		ParticleSystem Puff (string pool) {
 			SpawnPool p = On<SpawnPool>(pool);
 			p.poolName = pool;

@@ -1,4 +1,4 @@
-// Jobs 17-19 in 02Play (PkPlay): goals, saves, misses, pause, continuing with or without a ticket, the result.
+// 02Play (PkPlay): goals, saves, misses, pause, continuing with or without a ticket, the result.
 using System.Reflection;
 
 public class PlayTests : Fx {
@@ -21,7 +21,7 @@ public class PlayTests : Fx {
 	}
 
 	[Fact]
-	public void Job17_a_swipe_shoots_the_keeper_dives_and_a_goal_scores () {
+	public void A_swipe_shoots_the_keeper_dives_and_a_goal_scores () {
 		Start();
 		Material fade = play.fader.renderer.material;
 		Assert.True(fade.color.a < 0.3f);
@@ -63,7 +63,7 @@ public class PlayTests : Fx {
 	}
 
 	[Fact]
-	public void Job18_pause_stops_time_and_the_menu_resumes_retries_or_quits () {
+	public void Pause_stops_time_and_the_menu_resumes_retries_or_quits () {
 		Start();
 		Tap("PkBtn_pause");
 		Host.RunSeconds(0.4f);
@@ -86,7 +86,7 @@ public class PlayTests : Fx {
 	}
 
 	[Fact]
-	public void Job19_with_tickets_one_is_used_to_play_on () {
+	public void With_tickets_one_is_used_to_play_on () {
 		Start(104729, 2);
 		Wide();
 		Assert.Equal((true, false, "remaining tickets = 2"), (Obj("PkBtn_btn_Use1Tick").activeSelf, Obj("PkBtn_btn_BuyTick").activeSelf, Spell("txtRemain")));
@@ -99,7 +99,7 @@ public class PlayTests : Fx {
 	}
 
 	[Fact]
-	public void Job19_without_tickets_the_pop_up_offers_to_buy () {
+	public void Without_tickets_the_pop_up_offers_to_buy () {
 		Start();
 		Wide();
 		play.UseTicketToResume(true);
@@ -110,7 +110,7 @@ public class PlayTests : Fx {
 	}
 
 	[Fact]
-	public void Job19_exit_with_a_new_record_syncs_and_keeps_it () {
+	public void Exit_with_a_new_record_syncs_and_keeps_it () {
 		Serve();
 		Start();
 		Shot();
@@ -125,7 +125,7 @@ public class PlayTests : Fx {
 	}
 
 	[Fact]
-	public void Job19_exit_without_a_new_record_shows_the_highscore () {
+	public void Exit_without_a_new_record_shows_the_highscore () {
 		Start(104729, 0, 10);
 		Shot();
 		Wide();

@@ -1,4 +1,4 @@
-// The rules the jobs rest on: value encoding, glyphs, the keeper's dive, button groups, ticket bonuses and unlocks, paid packs.
+// The rules the game rests on: value encoding, glyphs, the keeper's dive, button groups, ticket bonuses and unlocks, paid packs.
 using System.Reflection;
 
 public class RuleTests : Fx {

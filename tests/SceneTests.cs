@@ -1,7 +1,7 @@
-// Jobs 1-16 through the start's scenes (00Splash, 03Custom, 01Main), driven by taps, typing and frames.
+// The start's scenes (00Splash, 03Custom, 01Main), driven by taps, typing and frames.
 public class SceneTests : Fx {
 	[Fact]
-	public void Job01_start_saves_starts_billing_and_ads_then_signs_in_or_shows_the_panel () {
+	public void Start_saves_starts_billing_and_ads_then_signs_in_or_shows_the_panel () {
 		Fresh(false);
 		Host.Load("00Splash");
 		Host.Frame();
@@ -28,7 +28,7 @@ public class SceneTests : Fx {
 	}
 
 	[Fact]
-	public void Job02_guest_goes_to_custom_on_the_first_run_and_to_main_later () {
+	public void Guest_goes_to_custom_on_the_first_run_and_to_main_later () {
 		foreach (string next in new[] { "03Custom", "01Main" }) {
 			Host.Reset();
 			Load("00Splash", 2);
@@ -39,7 +39,7 @@ public class SceneTests : Fx {
 	}
 
 	[Fact]
-	public void Job03_facebook_sign_in_logs_in_reads_friends_and_sign_out_clears () {
+	public void Facebook_sign_in_logs_in_reads_friends_and_sign_out_clears () {
 		Serve();
 		Account(2);
 		Load("00Splash", 2);
@@ -73,7 +73,7 @@ public class SceneTests : Fx {
 	}
 
 	[Fact]
-	public void Job04_promo_code_from_the_service_is_stored_saved_and_shown () {
+	public void Promo_code_from_the_service_is_stored_saved_and_shown () {
 		Serve();
 		PkData.maxGoal = Enc(15);
 		PlayerPrefs.SetInt("fanpage_liked", 1);
@@ -84,7 +84,7 @@ public class SceneTests : Fx {
 	}
 
 	[Fact]
-	public void Job05_camera_and_album_pictures_show_on_the_profile_in_their_aspect () {
+	public void Camera_and_album_pictures_show_on_the_profile_in_their_aspect () {
 		Load("03Custom");
 		PkSceneProfilePic p = Get<PkSceneProfilePic>();
 		Assert.Equal((true, false, false), (Obj("guide").activeSelf, Obj("PkBtn_BtnBackToAvatar").activeSelf, Obj("PkBtn_iosAvatar").activeSelf));
@@ -104,7 +104,7 @@ public class SceneTests : Fx {
 	}
 
 	[Fact]
-	public void Job06_stickers_are_copied_moved_turned_scaled_and_binned_then_frame_turn_and_clear () {
+	public void Stickers_are_copied_moved_turned_scaled_and_binned_then_frame_turn_and_clear () {
 		Load("03Custom");
 		Tap("PkLoadPicFromAlbum");
 		PkDecor decor = Get<PkDecor>();
@@ -143,7 +143,7 @@ public class SceneTests : Fx {
 	}
 
 	[Fact]
-	public void Job07_save_writes_a_512_png_ends_the_tutorial_and_shows_the_avatar () {
+	public void Save_writes_a_512_png_ends_the_tutorial_and_shows_the_avatar () {
 		Load("03Custom");
 		Tap("PkLoadPicFromAlbum");
 		Tap("PkBtnSaveAndNext");
@@ -155,7 +155,7 @@ public class SceneTests : Fx {
 	}
 
 	[Fact]
-	public void Job08_avatar_name_number_nation_head_and_picture () {
+	public void Avatar_name_number_nation_head_and_picture () {
 		PkData.tutorial = 1;
 		PkData.head = 3;
 		Load("03Custom");
@@ -186,7 +186,7 @@ public class SceneTests : Fx {
 	[InlineData("PkBtn_BtnHome", "none", "01Main")]
 	[InlineData("PkBtn_BtnPlay", null, "02Play")]
 	[InlineData("PkBtn_next", null, "01Main")]
-	public void Job09_leaving_the_custom_screen (string button, string network, string scene) {
+	public void Leaving_the_custom_screen (string button, string network, string scene) {
 		Serve();
 		Env("PK_NETWORK", network);
 		PkData.tutorial = 1;
@@ -209,7 +209,7 @@ public class SceneTests : Fx {
 	}
 
 	[Fact]
-	public void Job10_main_screen_shows_the_player () {
+	public void Main_screen_shows_the_player () {
 		Serve();
 		Sync("pk-device-1", "Zed", 42, 2);
 		PkData.name = "Zed";
@@ -233,7 +233,7 @@ public class SceneTests : Fx {
 		.Select(b => Spell(b.txt_rank) + " " + Spell(b.txt_name) + " " + Spell(b.txt_score) + " " + b.flag.sel + (b.txt_name.color == PkText.PkFontColor.yellow ? " me" : "")).ToArray();
 
 	[Fact]
-	public void Job11_rankings_show_the_services_rows_with_the_own_row_yellow () {
+	public void Rankings_show_the_services_rows_with_the_own_row_yellow () {
 		Serve();
 		Sync("p2", "Bob", 80, 1);
 		Sync("pk-device-1", "Ann", 50, 2);
@@ -260,7 +260,7 @@ public class SceneTests : Fx {
 	}
 
 	[Fact]
-	public void Job12_shop_asks_billing_for_each_product_and_closes () {
+	public void Shop_asks_billing_for_each_product_and_closes () {
 		Load("01Main");
 		PkInputManager input = Get<PkInputManager>();
 		PkLoading load = Get<PkLoading>();
@@ -282,7 +282,7 @@ public class SceneTests : Fx {
 	}
 
 	[Fact]
-	public void Job13_free_tickets_pop_up_open_the_fan_page_and_give_30_once () {
+	public void Free_tickets_pop_up_open_the_fan_page_and_give_30_once () {
 		PkData.maxGoal = Enc(15);
 		Load("01Main");
 		PkInputManager input = Get<PkInputManager>();
@@ -298,7 +298,7 @@ public class SceneTests : Fx {
 	}
 
 	[Fact]
-	public void Job14_invite_pop_up_opens_the_request_dialog_and_follows_the_friend_count () {
+	public void Invite_pop_up_opens_the_request_dialog_and_follows_the_friend_count () {
 		PkData.facebook_enable = 1;
 		PkData.ffr = Friends(12);
 		Load("01Main");
@@ -318,7 +318,7 @@ public class SceneTests : Fx {
 	}
 
 	[Fact]
-	public void Job15_share_posts_a_png_of_the_capture_camera_when_signed_in () {
+	public void Share_posts_a_png_of_the_capture_camera_when_signed_in () {
 		Account();
 		FacebookCombo.login();
 		Load("01Main");
@@ -339,7 +339,7 @@ public class SceneTests : Fx {
 	[InlineData("01Main", "PkBtn_banner", "01Main")]
 	[InlineData("02Play", "PkBtnPlay", "02Play")]
 	[InlineData("02Play", "PkGoHome", "01Main")]
-	public void Job16_go_between_screens (string from, string button, string to) {
+	public void Go_between_screens (string from, string button, string to) {
 		Load(from);
 		if (from == "02Play") {
 			Get<PkPopResult>().PopUp();
@@ -352,7 +352,7 @@ public class SceneTests : Fx {
 	}
 
 	[Fact]
-	public void Seam_a_pop_up_hears_PopUpped_and_PopDowned () {
+	public void A_pop_up_hears_PopUpped_and_PopDowned () {
 		Load("01Main");
 		Tap("PkBtn_invite");
 		Host.RunSeconds(0.4f);
@@ -363,7 +363,7 @@ public class SceneTests : Fx {
 	}
 
 	[Fact]
-	public void Seam_free_ticket_likes_handler_sees_the_like_when_a_session_opens () {
+	public void Free_ticket_likes_handler_sees_the_like_when_a_session_opens () {
 		Serve();
 		Account();
 		Load("01Main");

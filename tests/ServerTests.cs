@@ -1,7 +1,7 @@
 // The game's service calls (ServiceConnector) against the server stand-in on a loopback port.
 public class ServerTests : Fx {
 	[Fact]
-	public void Job23_each_service_call_reaches_the_service_with_its_enc_and_is_parsed () {
+	public void Each_service_call_reaches_the_service_with_its_enc_and_is_parsed () {
 		Serve();
 		string dev = "pk-device-1";
 		Assert.Equal("success", Sync(dev, "Ann", 42, 3)["status"]);
